@@ -96,8 +96,25 @@ public static class DAILYMORNING
             DataSet combime_dataset = new DataSet();
             try
             {
-                MainTblDs = ReadWASTAMM(cc,"EQ");
+                combime_dataset.Merge(ReadGPBST(cc,option));
+                combime_dataset.Merge(ReadWBDAT(cc,option));
+                combime_dataset.Merge(ReadVAFARBEN(cc,option));
+                combime_dataset.Merge(ReadVAART(cc,option));
+                combime_dataset.Merge(ReadKDSTAMM(cc,option));
+                combime_dataset.Merge(ReadVKPOS(cc,option));
+                combime_dataset.Merge(ReadVKKOPF(cc,option));
+                MainTblDs = ReadWASTAMM(cc,option);
                 combime_dataset.Merge(MainTblDs);
+                combime_dataset.Merge(ReadWAFARBEN(cc,option));
+                combime_dataset.Merge(ReadWDECK(cc,option));
+                combime_dataset.Merge(ReadABAUFM(cc,option));
+                combime_dataset.Merge(ReadABPOS(cc,option));
+                combime_dataset.Merge(ReadABFOLGE(cc,option));
+                combime_dataset.Merge(ReadBAAUF(cc,option));
+                combime_dataset.Merge(ReadGAAUF(cc,option));
+                combime_dataset.Merge(ReadGSDAT(cc,option));
+                combime_dataset.Merge(ReadGSCOLOR(cc,option));
+                combime_dataset.Merge(ReadLIEFDAT(cc,option));
                 Upload(new DataSet());
             }
             catch (Exception ex)

@@ -50,18 +50,47 @@ public class DAILYMORNINGTests
         return set;
     }
 
+    static readonly string KeyTableRows =
+        "INSERT INTO WASTAMM (WAMANDANT, WAART, WAVAR, WABEZ, WANEUD, WAAEND) VALUES ('00', 'A1', '01', 'Cotton', 20200101, 20200101), ('01', 'A2', '01', 'Linen', " + Day(0) + ", 0);" +
+        "INSERT INTO KDSTAMM (KDMANDANT, KDKUNDNR, KDNAME1, KDNEUD, KDAEND) VALUES ('00', '1001', 'Mode AG', 20200101, " + Day(-1) + "), ('00', '1002', 'Tex GmbH', 20200101, 20200101);";
+
     [Fact]
-    public void BatchLoadIntexKeyTable_reads_mandant_00_rows_and_writes_the_xml_and_trigger()
+    public void BatchLoadIntexKeyTable_reads_all_mandant_00_rows_and_writes_the_xml_and_trigger()
     {
-        MakeIntex1("INSERT INTO WASTAMM (WAMANDANT, WAART, WAVAR, WABEZ, WANEUD, WAAEND) VALUES ('00', 'A1', '01', 'Cotton', " + Day(-1) + ", 0), ('01', 'A2', '01', 'Linen', " + Day(0) + ", 0);");
+        MakeIntex1(KeyTableRows);
 
         DataSet loaded = DAILYMORNING.BatchLoadIntexKeyTable();
 
-        DataTable wastamm = loaded.Tables["WASTAMM"];
-        Assert.Single(wastamm.Rows);
-        Assert.Equal("Cotton", wastamm.Rows[0]["WABEZ"]);
+        Assert.Equal(18, loaded.Tables.Count);
+        Assert.Equal("Cotton", loaded.Tables["WASTAMM"].Rows[0]["WABEZ"]);
+        Assert.Single(loaded.Tables["WASTAMM"].Rows);
+        Assert.Equal(2, loaded.Tables["KDSTAMM"].Rows.Count);
         Assert.Equal("A1", ReadPhoneDB("WASTAMM.xml").Tables["WASTAMM"].Rows[0]["WAART"]);
+        Assert.Equal(2, ReadPhoneDB("KDSTAMM.xml").Tables["KDSTAMM"].Rows.Count);
         Assert.True(File.Exists(PhoneDB + "BatchLoadIntexKeyTable.TOSKY"));
+    }
+
+    [Fact]
+    public void BatchLoadIntexKeyTable_EQ_reads_only_rows_changed_since_yesterday()
+    {
+        MakeIntex1(KeyTableRows);
+
+        DataSet loaded = DAILYMORNING.BatchLoadIntexKeyTable("EQ");
+
+        Assert.Empty(loaded.Tables["WASTAMM"].Rows);
+        Assert.Equal("1001", loaded.Tables["KDSTAMM"].Rows[0]["KDKUNDNR"]);
+        Assert.Single(loaded.Tables["KDSTAMM"].Rows);
+    }
+
+    [Fact]
+    public void BatchLoadIntexKeyTable_goes_on_past_a_table_it_cannot_read()
+    {
+        MakeIntex1(KeyTableRows + "DROP TABLE GPBST;");
+
+        DataSet loaded = DAILYMORNING.BatchLoadIntexKeyTable();
+
+        Assert.Null(loaded.Tables["GPBST"]);
+        Assert.Equal(2, loaded.Tables["KDSTAMM"].Rows.Count);
     }
 
     [Fact]
