@@ -119,6 +119,7 @@ public static class DAILYMORNING
             }
             catch (Exception ex)
             {
+                throw;
             }
             return combime_dataset;
     
@@ -160,6 +161,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -202,6 +204,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -238,6 +241,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -273,6 +277,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -307,6 +312,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -343,6 +349,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -378,6 +385,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -413,6 +421,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -450,6 +459,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -483,6 +493,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -521,6 +532,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -557,6 +569,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -594,6 +607,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -630,6 +644,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -668,6 +683,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -703,6 +719,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -739,6 +756,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;
@@ -773,6 +791,7 @@ public static class DAILYMORNING
         }
             catch (Exception ex)
         {
+            throw;
         }
 
         return combime_dataset;

@@ -83,14 +83,13 @@ public class DAILYMORNINGTests
     }
 
     [Fact]
-    public void BatchLoadIntexKeyTable_goes_on_past_a_table_it_cannot_read()
+    public void BatchLoadIntexKeyTable_throws_on_a_table_it_cannot_read_and_writes_no_trigger()
     {
         MakeIntex1(KeyTableRows + "DROP TABLE GPBST;");
 
-        DataSet loaded = DAILYMORNING.BatchLoadIntexKeyTable();
+        Assert.ThrowsAny<Exception>(() => DAILYMORNING.BatchLoadIntexKeyTable());
 
-        Assert.Null(loaded.Tables["GPBST"]);
-        Assert.Equal(2, loaded.Tables["KDSTAMM"].Rows.Count);
+        Assert.False(File.Exists(PhoneDB + "BatchLoadIntexKeyTable.TOSKY"));
     }
 
     [Fact]
