@@ -17,8 +17,7 @@ public static class DAILYMORNING
     {
         try
         {
-            int num1 = str.Length;
-            str = str.Substring(num1 - num);
+            str = str.Substring(str.Length - num);
         }
         catch (Exception ex)
         {
