@@ -91,7 +91,6 @@ public static class DAILYMORNING
             OracleCommand cc = new OracleCommand();
             cc.CommandType = CommandType.Text;
             cc.Connection = new OracleConnection("user id=intex;data source=intex1;password=<password>;Unicode=True;Persist Security Info=True;");
-            DataSet  MainTblDs = new DataSet();
             DataSet combime_dataset = new DataSet();
             try
             {
@@ -102,8 +101,7 @@ public static class DAILYMORNING
                 combime_dataset.Merge(ReadKDSTAMM(cc,option));
                 combime_dataset.Merge(ReadVKPOS(cc,option));
                 combime_dataset.Merge(ReadVKKOPF(cc,option));
-                MainTblDs = ReadWASTAMM(cc,option);
-                combime_dataset.Merge(MainTblDs);
+                combime_dataset.Merge(ReadWASTAMM(cc,option));
                 combime_dataset.Merge(ReadWAFARBEN(cc,option));
                 combime_dataset.Merge(ReadWDECK(cc,option));
                 combime_dataset.Merge(ReadABAUFM(cc,option));
