@@ -145,7 +145,6 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("GPBMANDANT");//control table primay key name1
@@ -153,7 +152,7 @@ public static class DAILYMORNING
             pk_names_arr.Add("GPBART");
             pk_names_arr.Add("GPBVAR");
             pk_names_arr.Add("GPBFARBE");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -185,7 +184,6 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("WBMANDANT");//control table primay key name1
@@ -196,7 +194,7 @@ public static class DAILYMORNING
             pk_names_arr.Add("WBFARBE");
             pk_names_arr.Add("WBBESCHICH");
 
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -226,14 +224,13 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("VAFMANDANT");//control table primay key name1
             pk_names_arr.Add("VAFKOLL");//control table primay key name2
             pk_names_arr.Add("VAFART");
             pk_names_arr.Add("VAFFARBE");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -263,13 +260,12 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("VAAMANDANT");//control table primay key name1
             pk_names_arr.Add("VAAKOLL");//control table primay key name2
             pk_names_arr.Add("VAAART");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -299,12 +295,11 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("KDMANDANT");//control table primay key name1
             pk_names_arr.Add("KDKUNDNR");//control table primay key name2
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -334,14 +329,13 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("VKPMANDANT");//control table primay key name1
             pk_names_arr.Add("VKPAUFKRS");//control table primay key name2
             pk_names_arr.Add("VKPAUFLFD");
             pk_names_arr.Add("VKPAUFPOS");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -371,13 +365,12 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("VKKMANDANT");//control table primay key name1
             pk_names_arr.Add("VKKAUFKRS");//control table primay key name2
             pk_names_arr.Add("VKKAUFLFD");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -407,13 +400,12 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("WAMANDANT");//control table primay key name1
             pk_names_arr.Add("WAART");//control table primay key name2
             pk_names_arr.Add("WAVAR");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -443,7 +435,6 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("WAFMANDANT");//control table primay key name1
@@ -451,7 +442,7 @@ public static class DAILYMORNING
             pk_names_arr.Add("WAFVAR");
             pk_names_arr.Add("WAFZUART");
             pk_names_arr.Add("WAFZUSATZ");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -477,7 +468,6 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("WDMANDANT");//control table primay key name1
@@ -485,7 +475,7 @@ public static class DAILYMORNING
             pk_names_arr.Add("WDAUFKRS");
             pk_names_arr.Add("WDAUFLFD");
             pk_names_arr.Add("WDAUFPOS");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -515,7 +505,6 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("ABAMANDANT");//control table primay key name1
@@ -524,7 +513,7 @@ public static class DAILYMORNING
             pk_names_arr.Add("ABAAUFLFD");
             pk_names_arr.Add("ABAAUFPOS");
             pk_names_arr.Add("ABAAPOS");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -554,14 +543,13 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("ABPMANDANT");//control table primay key name1
             pk_names_arr.Add("ABPAUFKRS");//control table primay key name2
             pk_names_arr.Add("ABPAUFLFD");
             pk_names_arr.Add("ABPAUFPOS");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -591,7 +579,6 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("ABFMANDANT");//control table primay key name1
@@ -599,7 +586,7 @@ public static class DAILYMORNING
             pk_names_arr.Add("ABFAUFLFD");
             pk_names_arr.Add("ABFAUFPOS");
             pk_names_arr.Add("ABFAFOLGE");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -629,14 +616,13 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("BAMANDANT");//control table primay key name1
             pk_names_arr.Add("BAAUFKRS");//control table primay key name2
             pk_names_arr.Add("BAAUFLFD");
             pk_names_arr.Add("BAAUFPOS");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -666,7 +652,6 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("GAMANDANT");//control table primay key name1
@@ -675,7 +660,7 @@ public static class DAILYMORNING
             pk_names_arr.Add("GAAUFPOS");
             pk_names_arr.Add("GASA");
             pk_names_arr.Add("GAPOS");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -705,13 +690,12 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("GSMANDANT");//control table primay key name1
             pk_names_arr.Add("GSART");//control table primay key name2
             pk_names_arr.Add("GSVAR");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -741,14 +725,13 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("GSCMANDANT");//control table primay key name1
             pk_names_arr.Add("GSCART");//control table primay key name2
             pk_names_arr.Add("GSCVAR");
             pk_names_arr.Add("GSCFARBE");
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
@@ -778,12 +761,11 @@ public static class DAILYMORNING
             {
                 ds.Tables[0].TableName = DataTableName;
             }
-            string MainDTAName = DataTableName;
 
             ArrayList pk_names_arr = new ArrayList();
             pk_names_arr.Add("LSMANDANT");//control table primay key name1
             pk_names_arr.Add("LSLIEFNR");//control table primay key name2
-            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], MainDTAName, pk_names_arr, true);
+            DataToXml.Convert2XML("PhoneDB", ds.Tables[0], DataTableName, pk_names_arr, true);
             combime_dataset.Merge(ds);
         }
             catch (Exception ex)
